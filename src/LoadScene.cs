@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class LoadScene : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		AndroidJavaClass jo = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		jo.GetStatic<AndroidJavaObject> ("currentActivity").Call ("showChap");
+		//转动banner
+		jo.GetStatic<AndroidJavaObject> ("currentActivity").Call ("showBanner");
+        Debug.Log("akls-1----------LoadScene---");
+        // This scene only sends play on. A gameplay state opens map scene "map" + id, and any
+        // other state opens the "UI" scene.
+        if (Global.CurrentUI == "GameUI")
+        {
+            Application.LoadLevel("map" + Global.SelectMapID.ToString());
+
+        }
+        else
+        {
+            Application.LoadLevel("UI");
+        }
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
