@@ -78,6 +78,7 @@ namespace UnityEngine
         {
             return components.Where(c => type.IsInstanceOfType(c) && !c.destroyed).Skip(index).FirstOrDefault();
         }
+        public Component[] GetComponents() { return components.Where(c => !c.destroyed).ToArray(); }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {
