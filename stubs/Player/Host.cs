@@ -74,7 +74,8 @@ public static class Host
                 && x.GetParameters().Length == (arg == null ? 0 : 1));
             if (m == null) continue;
             object[] args = arg == null ? new object[0] : new[] { Argument(arg, m.GetParameters()[0].ParameterType) };
-            m.Invoke(c, args);
+            try { m.Invoke(c, args); }
+            catch (TargetInvocationException e) { return "[exception] " + e.InnerException; }
             return "";
         }
         return "no method " + member + " on " + objectName;

@@ -173,7 +173,7 @@ namespace UnityEngine
 
 
     public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer }
-    public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, Unknown }
+    public enum SystemLanguage { Chinese, ChineseSimplified, ChineseTraditional, English, German, Unknown }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
     public static class Application
