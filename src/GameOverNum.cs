@@ -35,23 +35,21 @@ public class GameOverNum : MonoBehaviour
         // neck. Any other value leaves the reason image unchanged.
         if (Global.DieNum == 0)
         {
-            // Resources.Load takes a path without the file extension, so these names with ".png"
-            // return null.
-            DieReason.texture = (Texture2D)Resources.Load("Brokenneck.png");
+            DieReason.texture = (Texture2D)Resources.Load("Brokenneck");
 
         }
         else if (Global.DieNum == 1)
         {
-            DieReason.texture = (Texture2D)Resources.Load("crash.png");
+            DieReason.texture = (Texture2D)Resources.Load("crash");
 
         }
         else if (Global.DieNum == 2)
         {
-            DieReason.texture = (Texture2D)Resources.Load("outoffuel.png");
+            DieReason.texture = (Texture2D)Resources.Load("outoffuel");
         }
         else if (Global.DieNum == 3)
         {
-            DieReason.texture = (Texture2D)Resources.Load("turnover.png");
+            DieReason.texture = (Texture2D)Resources.Load("turnover");
         }
         
     }

@@ -41,7 +41,15 @@ public class InApp : MonoBehaviour {
         {
             return;
         }
-      
+        int coin = int.Parse(GameCoin[index]);
+        // 支付成功("1")后才加金币
+        AndroidSDK.Instance.Call_Pay(Price[index], string.Empty, MerchandiseID[index], delegate (string succ)
+        {
+            if (succ == "1")
+            {
+                Global.AddUserCoin(coin);
+            }
+        });
     }
     void Init_GoogleMarket() {
         

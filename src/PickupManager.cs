@@ -37,6 +37,7 @@ public class PickupManager : MonoBehaviour {
     }
 
 	void Start () {
+		SetPoint = CoinPoint;
 	}
 	
 	// Update is called once per frame

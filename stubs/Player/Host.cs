@@ -109,7 +109,7 @@ public static class Host
                     Toggle toggle = c as Toggle;
                     if (toggle != null) s.AppendLine("[" + panel.name + "] " + toggle.name + ": toggle " + (toggle.isOn ? "on" : "off"));
                     if (text != null && text.enabled) s.AppendLine("[" + panel.name + "] " + text.name + ": " + text.text.Replace("\n", " "));
-                    if (raw != null) s.AppendLine("[" + panel.name + "] " + raw.name + ": image " + (raw.texture == null ? "none" : raw.texture.name));
+                    if (raw != null) s.AppendLine("[" + panel.name + "] " + raw.name + ": image " + (raw.texture == null ? "none" : raw.texture.name == "" ? raw.texture.width + "x" + raw.texture.height : raw.texture.name));
                 }
             }
         }
