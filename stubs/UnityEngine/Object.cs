@@ -152,14 +152,14 @@ namespace UnityEngine
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform _parent;
-        public Vector3 localPosition;
+        public Vector3 localPosition { get; set; }
         Vector3 localEuler;
         public Vector3 localEulerAngles
         {
             get { return localEuler; }
             set { localEuler = new Vector3(Mathf.Repeat(value.x, 360), Mathf.Repeat(value.y, 360), Mathf.Repeat(value.z, 360)); }
         }
-        public Vector3 localScale = new Vector3(1, 1, 1);
+        public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
         public Transform parent
         {
