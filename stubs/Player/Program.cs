@@ -15,5 +15,6 @@ static class Program
             string output = Host.Run(line);
             if (output != "") Console.WriteLine(output.TrimEnd());
         }
+        Engine.Close();
     }
 }

@@ -87,6 +87,12 @@ namespace UnityEngine
         }
         static bool Runs(MonoBehaviour b) { return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy; }
 
+        /// <summary>The player is closing: every script gets OnApplicationQuit.</summary>
+        public static void Close()
+        {
+            foreach (MonoBehaviour b in Live().ToList()) Send(b, "OnApplicationQuit");
+        }
+
         internal static void LoadNow(string scene)
         {
             foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.keep).ToList()) Kill(go, true);
