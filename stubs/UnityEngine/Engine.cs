@@ -48,7 +48,7 @@ namespace UnityEngine
         {
             for (int pass = 0; pass < 10; pass++)
             {
-                var fresh = Live().Where(c => !c.started).ToList();
+                var fresh = Live().Where(c => !c.started && Runs(c)).ToList();
                 if (fresh.Count == 0) break;
                 foreach (MonoBehaviour b in fresh)
                 {
@@ -208,15 +208,13 @@ namespace UnityEngine
 
     public static class Input
     {
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
         /// <summary>The host presses or releases a key; GetKeyDown/GetKeyUp see it in the next frame only.</summary>
         public static void Press(KeyCode key, bool pressed)
         {
-            if (pressed) { held.Add(key); down.Add(key); }
-            else { held.Remove(key); up.Add(key); }
+            (pressed ? down : up).Add(key);
         }
         internal static void Clear() { down.Clear(); up.Clear(); }
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
     }
@@ -257,7 +255,6 @@ namespace UnityEngine
         public static string GetString(string key) { return Get(key, ""); }
         public static string GetString(string key, string fallback) { return Get(key, fallback); }
         public static int GetInt(string key) { return Get(key, 0); }
-        public static int GetInt(string key, int fallback) { return Get(key, fallback); }
         public static float GetFloat(string key, float fallback) { return Get(key, fallback); }
     }
 }
