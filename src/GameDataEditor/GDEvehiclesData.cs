@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace GameDataEditor
 {
@@ -12,11 +11,6 @@ namespace GameDataEditor
 		public GDEvehiclesData()
 		{
 			_key = string.Empty;
-		}
-
-		public GDEvehiclesData( string key )
-		{
-			_key = key;
 		}
 
 		#region Serialized Fields
