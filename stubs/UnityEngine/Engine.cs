@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -32,13 +33,23 @@ namespace UnityEngine
             Directory.CreateDirectory(folder);
             Application.dataPath = Path.GetFullPath(folder);
             Application.loadedLevelName = "";
-            Application.systemLanguage = SystemLanguage.English;
+            Application.systemLanguage = Language(CultureInfo.CurrentUICulture);
             Application.internetReachability = NetworkReachability.NotReachable;
             PlayerPrefs.Load();
             Time.timeScale = 1; Time.frameCount = 0;
             Input.Clear();
             RenderTexture.active = null;
             Physics2D.Clear();
+        }
+
+        /// <summary>The device's language as Unity reports it, from the machine's UI language (LANG); none set reads as English.</summary>
+        static SystemLanguage Language(CultureInfo culture)
+        {
+            SystemLanguage language;
+            if (culture.Name == "") return SystemLanguage.English;
+            if (culture.TwoLetterISOLanguageName == "zh")
+                return (culture.Name + culture.Parent.Name).Contains("Hant") ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
+            return Enum.TryParse(CultureInfo.GetCultureInfo(culture.TwoLetterISOLanguageName).EnglishName, out language) ? language : SystemLanguage.Unknown;
         }
 
         public static IEnumerable<GameObject> Objects { get { return objects.Where(o => !o.destroyed); } }
