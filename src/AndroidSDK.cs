@@ -121,6 +121,7 @@ public class AndroidSDK : MonoBehaviour
     {
         zyTools.kOnGetParamBack -= OnGetParamSuccess;
         zyTools.kOnRateBlock -= OnRateSuccess;
+        zyTools.kOnGetParamError -= OnGetParamError;
     }
     void OnGetParamError(string errorMessage)
     {
@@ -158,7 +159,6 @@ public class AndroidSDK : MonoBehaviour
 
         zyTools.kOnGetParamBack += OnGetParamSuccess;
         zyTools.kOnRateBlock += OnRateSuccess;
-        // kOnGetParamError is subscribed here but is not removed in OnDestroy.
         zyTools.kOnGetParamError += OnGetParamError;
 
     }
@@ -204,7 +204,7 @@ public class AndroidSDK : MonoBehaviour
         {
             //保存累计时间
             //累计运行时间
-            RunTime += (DateTime.Now - start).Minutes;
+            RunTime += (int)(DateTime.Now - start).TotalMinutes;
             // The countdown value and the if_timing flag are saved together, so a resume restores
             // both.
             SetTiming(timing);
@@ -223,7 +223,7 @@ public class AndroidSDK : MonoBehaviour
     {
         //保存累计时间
         //累计运行时间
-        RunTime += (DateTime.Now - start).Minutes;
+        RunTime += (int)(DateTime.Now - start).TotalMinutes;
         SetTiming(timing);
     }
 
@@ -488,7 +488,6 @@ public class AndroidSDK : MonoBehaviour
             {
                 onVideoAdCallBack = videoAdByCallBack;
             }
-            // When VIDEO is not "1", the stored callback is never invoked for this call.
             if (VIDEO.Equals("1") && VIDEO.Equals("1"))
             {
                 if (videoLoadAd)
@@ -502,6 +501,11 @@ public class AndroidSDK : MonoBehaviour
                     // When no video is loaded, the caller gets false immediately.
                     OnVideoAdCallBack("0");
                 }
+            }
+            else if (videoAdByCallBack != null)
+            {
+                // When video is off, a caller waiting on a callback still gets false at once.
+                OnVideoAdCallBack("0");
             }
 
         }
@@ -661,9 +665,9 @@ public class AndroidSDK : MonoBehaviour
     public void RateSuccess()
     {
         
+        IsRated = true;
         if (onRateSuccess != null)
         {
-            IsRated = true;
             onRateSuccess(true);
             onRateSuccess = null;
         }
@@ -692,7 +696,7 @@ public class AndroidSDK : MonoBehaviour
             case _time.housrs:
                 return diffTime.Hours;
             case _time.minutes:
-                return diffTime.Minutes;
+                return (int)diffTime.TotalMinutes;
             case _time.seconds:
                 return diffTime.Seconds;
             default:
@@ -709,8 +713,8 @@ public class AndroidSDK : MonoBehaviour
         if (!IsRated)
         {
 
-            // TimeSpan.Minutes is only the 0..59 minutes component, not total minutes. So after 1
-            // hour 5 minutes, time is 5. TDOA never returns -1 for the minutes case.
+            // Total minutes since the first start, so after 1 hour 5 minutes time is 65. TDOA
+            // never returns -1 for the minutes case.
             int time = TDOA(Convert.ToDateTime(FirstStartTime), DateTime.Now, _time.minutes);//获取应用首次安装到当前时间非分钟
             int parm;
             int sett = int.TryParse(TIME_INTERVAL, out parm) ? parm : 30;

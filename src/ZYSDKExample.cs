@@ -37,6 +37,7 @@ public class ZYSDKExample : MonoBehaviour
         zyTools.kOnGetParamBack -= OnGetParamSuccess;
         zyTools.kOnRateBlock -= OnRateSuccess;
         zyTools.kOnBigPicClose -= OnBigPicAdClose;
+        zyTools.kOnGetParamError -= OnGetParamError;
     }
 
     private void OnGetParamError(string errorMessage)

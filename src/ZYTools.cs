@@ -242,8 +242,10 @@ public class ZYTools : MonoBehaviour
         // IsCanRate on the Java class decides.
         if (!Application.isEditor)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.zongyi.zysdk.unity.ZYSDKU3D");
-            canRate = jc.CallStatic<bool>("IsCanRate");
+            using (AndroidJavaClass jc = new AndroidJavaClass("com.zongyi.zysdk.unity.ZYSDKU3D"))
+            {
+                canRate = jc.CallStatic<bool>("IsCanRate");
+            }
         }
         return canRate;
     }

@@ -56,6 +56,9 @@ public class ShopTests
         {
             AndroidSDK sdk = AndroidSDK.Instance;
             Assert.Equal("", game.Run("click AndroidSDK CAll_ShowBannerAd\nclick AndroidSDK CAll_ShowNativeAd\nclick AndroidSDK CAll_DestroyNativeAd"));
+            bool? noVideo = null;
+            sdk.CAll_ShowVideoAd(ok => noVideo = ok);
+            Assert.False(noVideo);
             AndroidSDK.BANNER = AndroidSDK.NATIVE = AndroidSDK.VIDEO = "1";
             string on = game.Run("click AndroidSDK CAll_ShowBannerAd\nclick AndroidSDK CAll_DestroyBannerAd\nclick AndroidSDK CAll_ShowNativeAd");
             Assert.Contains("[android] ShowBannerAd()", on);
@@ -115,15 +118,19 @@ public class ShopTests
             AndroidSDKGameEvent<bool> rated = ok => { };
             sdk.Rate(rated, false);
             Assert.Null(sdk.onRateSuccess);
+            PlayerPrefs.SetString("FirstStartTime", DateTime.Now.AddHours(-2).ToString());
+            sdk.Rate(rated, false);
+            Assert.Same(rated, sdk.onRateSuccess);
+            sdk.onRateSuccess = null;
             AndroidSDK.TIME_INTERVAL = "0";
-            AndroidSDK.RateNumber = "2";
+            AndroidSDK.RateNumber = "3";
             sdk.Rate(rated, false);
             sdk.Rate(rated, false);
             Assert.Same(rated, sdk.onRateSuccess);
             sdk.onRateSuccess = null;
             sdk.Rate(rated, false);
             Assert.Null(sdk.onRateSuccess);
-            sdk.Rate(rated, true);
+            sdk.Rate(null, true);
             sdk.RateSuccess();
             Assert.Equal("True", PlayerPrefs.GetString("IsRated"));
 
