@@ -69,5 +69,7 @@ public class CameraTest : MonoBehaviour{
 		File.WriteAllBytes(Application.dataPath + "/CutImage.png", byt);
 		string filename = Application.dataPath + "/CutImage.png";
 		Debug.Log(string.Format("截屏了一张照片: {0}", filename));
+		// Each capture makes a new texture, so it is released once its file is written.
+		Destroy(cutImage);
 	}
 }

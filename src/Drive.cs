@@ -183,14 +183,15 @@ public class Drive : MonoBehaviour
     private void Update()
     {
         // Pushes along the car's local down axis. At rotation z = 0 this is (0, -DownForce).
-        Vector2 v1 = new Vector2(-(float)Math.Sin(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.DownForce, -(float)Math.Cos(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.DownForce);
-        GetComponent<Rigidbody2D>().AddForce(v1);
+        Vector2 v1 = new Vector2((float)Math.Sin(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.DownForce, -(float)Math.Cos(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.DownForce);
+        // Each force is scaled by this frame's share of a physics step, so the push per second does
+        // not depend on the frame rate.
+        GetComponent<Rigidbody2D>().AddForce(v1 * (Time.deltaTime / Time.fixedDeltaTime));
         // Pushes along the car's local right axis. At z = 0 this is (ForwardPower, 0).
         Vector2 v = new Vector2((float)Math.Cos(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.ForwardPower, (float)Math.Sin(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.ForwardPower);
-        GetComponent<Rigidbody2D>().AddForce(v);
+        GetComponent<Rigidbody2D>().AddForce(v * (Time.deltaTime / Time.fixedDeltaTime));
         Vector2 vb = new Vector2( (float)Math.Sin(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.backPower,(float)Math.Cos(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.backPower);
-        // Adds v, not vb, so backPower has no effect here.
-        GetComponent<Rigidbody2D>().AddForce(v);
+        GetComponent<Rigidbody2D>().AddForce(vb * (Time.deltaTime / Time.fixedDeltaTime));
         // The forces above still act in the "UI" scene. Distance, fuel and fall checks only run in
         // play.
         if (Application.loadedLevelName == "UI") return;

@@ -50,21 +50,24 @@ public class GameUI_Data : MonoBehaviour {
             if (mp.mapID == Global.SelectMapID)
             {
                 AimNum_1 = mp.AimNum;
-                // Rewards are paid only below 4001 m. distance_1[i] is the reward for goal i and
-                // distance[i + 1] is the next goal, so both arrays share index i and must be at
-                // least i + 1 long.
-                if (Global.Meters > mp.AimNum&&Global.Meters<4001)
+                // i starts at 0 in each run; it is taken from the saved goal, so a later run pays
+                // the reward of the goal it is on.
+                if (i == 0) i = System.Array.IndexOf(distance, mp.AimNum);
+                // Rewards are paid only below 4001 m, once a goal. distance_1[i] is the reward for
+                // goal i and distance[i + 1] is the next goal, so both arrays share index i and must
+                // be at least i + 1 long.
+                if (Global.Meters > mp.AimNum&&Global.Meters<4001&&i<distance.Length)
                 {
 					Global.myUserData.coin += distance_1[i];
 					Global.Score += distance_1[i];
-                    // On the last entry of distance the goal stays where it is and i is not
-                    // advanced.
+                    // On the last entry of distance the goal stays where it is and i moves past
+                    // the end, so the last goal is not paid again in this run.
                     if (i + 1 < distance.Length)
                     {
                         mp.AimNum = distance[i + 1];
-                        i++;
                         AimNum_1 = mp.AimNum;
                     }
+                    i++;
                     // Saves at once so the coins paid for a goal are kept even if the run ends
                     // straight after.
                     Global.SaveUserData();

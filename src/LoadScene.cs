@@ -4,10 +4,13 @@ public class LoadScene : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		AndroidJavaClass jo = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		jo.GetStatic<AndroidJavaObject> ("currentActivity").Call ("showChap");
-		//转动banner
-		jo.GetStatic<AndroidJavaObject> ("currentActivity").Call ("showBanner");
+		using (AndroidJavaClass jo = new AndroidJavaClass ("com.unity3d.player.UnityPlayer"))
+		using (AndroidJavaObject activity = jo.GetStatic<AndroidJavaObject> ("currentActivity"))
+		{
+			activity.Call ("showChap");
+			//转动banner
+			activity.Call ("showBanner");
+		}
         Debug.Log("akls-1----------LoadScene---");
         // This scene only sends play on. A gameplay state opens map scene "map" + id, and any
         // other state opens the "UI" scene.

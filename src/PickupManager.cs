@@ -91,17 +91,17 @@ public class PickupManager : MonoBehaviour {
 				GameObject oil=Instantiate(Resources.Load("oil")) as GameObject;
 				oil.transform.position=hit.point+new Vector2(0,2.3f);
 			}
+            // Coins are placed 3 units apart. nLong1000 and nLong200 push the later groups to
+            // the right so they sit past the ones already placed.
+            nLong1000=nScore1000*3;
             for (int j = 0; j < nScore1000; j++)
             {              
                
                 RaycastHit2D hit1 = Physics2D.Raycast(new Vector2(50 * i + 50 + 3 + j * 3, 100), -Vector2.up, 500, 1 << 30);//1000
-                // Coins are placed 3 units apart. nLong1000 and nLong200 push the later groups to
-                // the right so they sit past the ones already placed.
-                nLong1000=nScore1000*3;
                 if (hit1.collider != null)
                 {
                     GameObject Gold1000 = Instantiate(Resources.Load("gold500A")) as GameObject;
-                    Gold1000.transform.localScale.Scale(newScale);
+                    Gold1000.transform.localScale = Vector3.Scale(Gold1000.transform.localScale, newScale);
                     Gold1000.transform.position =hit1.point+new Vector2(0,1.8f);
                 }
 
@@ -116,7 +116,7 @@ public class PickupManager : MonoBehaviour {
                     if (hit2.collider != null)
                     {
                         GameObject Gold200 = Instantiate(Resources.Load("gold200A")) as GameObject;
-                        Gold200.transform.localScale.Scale(newScale);
+                        Gold200.transform.localScale = Vector3.Scale(Gold200.transform.localScale, newScale);
                         Gold200.transform.position = hit2.point + new Vector2(0, 1.8f);
                     }
                 }
@@ -133,7 +133,7 @@ public class PickupManager : MonoBehaviour {
                 if (hit3.collider != null)
                 {
                     GameObject coin = Instantiate(Resources.Load("gold100A")) as GameObject;
-                    coin.transform.localScale.Scale(newScale);
+                    coin.transform.localScale = Vector3.Scale(coin.transform.localScale, newScale);
                     coin.transform.position = hit3.point + new Vector2(0, 1.8f);
                 }
             }

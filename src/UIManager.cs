@@ -238,10 +238,9 @@ public class UIManager : MonoBehaviour
                 int max_3 = MAXLevel(3);
                 int max_4 = MAXLevel(4);
                 
-                // Level L shows as maxed once L+1 reaches the maximum. For example, with 3 costs
-                // the maximum is 4, so level 3 already shows "Max Level" and the label reads the
-                // maximum, not L.
-                if (item.Level_0 + 1>= max_1)
+                // Level L shows as maxed once L reaches the maximum. For example, with 3 costs
+                // the maximum is 4, so level 3 still shows the price of its last step.
+                if (item.Level_0 >= max_1)
                 {
                     text_1.text = LocalizationManager.ChangeString("Level ", "等级") + max_1.ToString() + "/" + (carData.costpart1.Length + 1);
                     text.text = LocalizationManager.ChangeString("Max Level","最大等级");
@@ -257,7 +256,7 @@ public class UIManager : MonoBehaviour
                     text.text = carData.costpart1[item.Level_0 - 1].ToString();
                 }
 
-                if (item.Level_1 + 1>= max_2)
+                if (item.Level_1 >= max_2)
                 {
                     text_3.text = LocalizationManager.ChangeString("Level ", "等级") + max_2.ToString() + "/" + (carData.costpart2.Length + 1);
                     text_2.text = LocalizationManager.ChangeString("Max Level","最大等级");
@@ -271,7 +270,7 @@ public class UIManager : MonoBehaviour
                     text_2.text = carData.costpart2[item.Level_1 - 1].ToString();
                 }
 
-                if (item.Level_2 + 1>= max_3)
+                if (item.Level_2 >= max_3)
                 {
                     text_5.text = LocalizationManager.ChangeString("Level ", "等级") + max_3.ToString() + "/" + (carData.costpart3.Length + 1);
                     text_4.text = LocalizationManager.ChangeString("Max Level","最大等级");
@@ -285,7 +284,7 @@ public class UIManager : MonoBehaviour
                     text_4.text = carData.costpart3[item.Level_2 - 1].ToString();
                 }
 
-                if (item.Level_3 + 1 >= max_4)
+                if (item.Level_3 >= max_4)
                 {
                     text_7.text = LocalizationManager.ChangeString("Level ", "等级") + max_4.ToString() + "/" + (carData.costpart4.Length + 1);
                     text_6.text = LocalizationManager.ChangeString("Max Level","最大等级");
@@ -595,6 +594,7 @@ public class UIManager : MonoBehaviour
         if (add == true)
         {
             Global.myUserData.coin += AndroidSDK.FreeGlobal;
+            Global.SaveUserData();
             switch (Global.CurrentUI)
             {
                 case "LevelUp":
@@ -1212,13 +1212,14 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Every case writes the same label, so the last map in mapList decides the text shown.
+    /// Every case writes the same label; only the selected map's entry is shown.
     /// </summary>
     public void SetSeleCarBest()
     {
         List<Map> mapDistance = Global.myUserData.mapList;
         foreach (var item in mapDistance)
         {
+            if (item.mapID != Global.SelectMapID) continue;
             if (item.mapID == 0)
             {
                 BestSeleCar.text = LocalizationManager.ChangeString("Best:","最远距离:") + item.bestDistance.ToString("0") + LocalizationManager.ChangeString("m", "米");
@@ -1243,6 +1244,7 @@ public class UIManager : MonoBehaviour
         List<Map> mapDistance = Global.myUserData.mapList;
         foreach (var item in mapDistance)
         {
+            if (item.mapID != Global.SelectMapID) continue;
             if (item.mapID == 0)
             {
                 BestCarUpdata.text = LocalizationManager.ChangeString("Best:", "最远距离:") + item.bestDistance.ToString("0")  + LocalizationManager.ChangeString("m", "米");
@@ -1330,11 +1332,14 @@ public class UIManager : MonoBehaviour
         List<Map> map_List = Global.myUserData.mapList;
         foreach (var item in map_List)
         {
+            if (item.mapID == 0)
+            {
+            text_29.text = LocalizationManager.ChangeString("Country", "田园");
+            }
             if (item.mapID == 1)
             {
                 Color m_1 = MapButton1.GetComponent<Image>().color;
                 MapButton1.GetComponent<Image>().color = new Color(m_1.r, m_1.g, m_1.b, 1);
-            text_29.text = LocalizationManager.ChangeString("Country", "田园");
 
             }
             if (item.mapID == 1)
@@ -1518,6 +1523,8 @@ public class UIManager : MonoBehaviour
         else
         {
             Global.CurrentUI = "SelectMap";
+            // The menu is loaded instead of the game over screen, so time runs again.
+            Time.timeScale = 1;
             Application.LoadLevel("LoadScene");
         }
         
@@ -1531,8 +1538,8 @@ public class UIManager : MonoBehaviour
     }
 
     /// <summary>
-    /// A successful ad revives the car. It is lifted 2 units, its rotation is reset (a default
-    /// Quaternion, all zeros), and fuel is refilled. A failed ad ends the game.
+    /// A successful ad revives the car. It is lifted 2 units, its rotation is reset to identity,
+    /// and fuel is refilled. A failed ad ends the game.
     /// </summary>
     private void AD_click(bool succ)
     {
@@ -1540,7 +1547,7 @@ public class UIManager : MonoBehaviour
         if (succ==true)
         {
             Global.drive.transform.position+= new Vector3(0, 2, 0);
-            Global.drive.transform.rotation = new Quaternion();
+            Global.drive.transform.rotation = Quaternion.identity;
             Global.Oil = 1;
             Time.timeScale = 1;
             SetCurrentUI = "GameUI";

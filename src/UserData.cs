@@ -88,6 +88,8 @@ public static class Global
         else
         {
             CurrentUI = "SelectMap";
+            // The menu is loaded instead, so time runs again.
+            Time.timeScale = 1;
             Application.LoadLevel("LoadScene");
         }        
     }
@@ -110,6 +112,8 @@ public static class Global
         else
         {
             CurrentUI = "SelectMap";
+            // The menu is loaded instead, so time runs again.
+            Time.timeScale = 1;
             Application.LoadLevel("LoadScene");
         }
     }

@@ -19,9 +19,11 @@ public class CourseTests
             Assert.All(coins, c => Assert.Equal(1.8f, c.transform.position.y, 3));
             Assert.All(oil, o => Assert.Equal(2.3f, o.transform.position.y, 3));
 
-            GameObject coin = coins.First(c => coins.Concat(oil).Count(n => Math.Abs(n.transform.position.x - c.transform.position.x) < 2.6f) == 1);
+            // Coins are built at twice their prefab size: the car's edge reaches just this coin.
+            Assert.All(coins, c => Assert.Equal(2, c.transform.localScale.x, 3));
+            GameObject coin = coins.First(c => coins.Concat(oil).Count(n => n.transform.position.x > c.transform.position.x - 5.6f && n.transform.position.x < c.transform.position.x + 0.6f) == 1);
             int worth = coin.GetComponent<Coin20>().CoinMoney;
-            game.Run("place v1 " + coin.transform.position.x + " 0.9\nframes 2");
+            game.Run("place v1 " + (coin.transform.position.x - 2.5f) + " 0.9\nframes 2");
             Assert.Equal(worth, Global.Score);
             Assert.True(coin == null);
             Assert.True(Camera.main.transform.Find("coinSound").GetComponent<AudioSource>().isPlaying);

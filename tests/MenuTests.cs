@@ -107,6 +107,10 @@ public class MenuTests
             Assert.Equal(1, Global.GetCurrentCar().Level_0);
             Assert.Equal(499, Global.myUserData.coin);
 
+            Global.GetCurrentCar().Level_1 = 3;
+            game.Run("click Canvas OnClick\nframes 1");
+            Assert.Equal("Level 3/4", Game.Text("text_3"));
+            Assert.Equal("2000", Game.Text("text_2"));
             Global.GetCurrentCar().Level_1 = 4;
             game.Run("click Canvas OnClick\nframes 1");
             Assert.Equal("Max Level", Game.Text("text_2"));

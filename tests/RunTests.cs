@@ -44,6 +44,19 @@ public class RunTests
             Assert.False(drive.AccelerationSound.isPlaying);
             game.Run("click Canvas GameUI_ButtonRetreat\nframes 1");
             Assert.Equal(500, drive.backWheel.motor.motorSpeed, 3);
+
+            // Nose up at 90 degrees: down force 5 along local down (1, 0), forward 4.5 along local
+            // right (0, 1), back power 1 as (1, 0); a frame of half the time pushes half as much.
+            game.Run("place v1 100 8 90");
+            drive.rigid.addedForce = new Vector2(0, 0);
+            game.Run("frames 1");
+            Assert.Equal(6, drive.rigid.addedForce.x, 3);
+            Assert.Equal(4.5f, drive.rigid.addedForce.y, 3);
+            Time.timeScale = 0.5f;
+            drive.rigid.addedForce = new Vector2(0, 0);
+            game.Run("frames 1");
+            Assert.Equal(3, drive.rigid.addedForce.x, 3);
+            Assert.Equal(2.25f, drive.rigid.addedForce.y, 3);
         }
     }
 
@@ -57,6 +70,14 @@ public class RunTests
             Assert.Equal(100, Global.Score);
             Assert.Equal("420m/800m(Best:0m)", Game.Text("meters"));
             Assert.Contains("\"AimNum\":800", PlayerPrefs.GetString("UserData"));
+
+            // A later run pays the goal it is on, and the last goal (4000 m) once.
+            game.Run("click Canvas GameChoose\nclick Canvas GameRestart\nframes 5\nplace v1 1150 -0.5\nframes 5");
+            Assert.Equal(300, Global.myUserData.coin);
+            Assert.Equal("805m/1500m(Best:0m)", Game.Text("meters"));
+            game.Run("place v1 5715 -0.5\nframes 10");
+            Assert.Equal(3000, Global.myUserData.coin);
+            Assert.Equal("4001m/4000m(Best:0m)", Game.Text("meters"));
         }
     }
 

@@ -33,7 +33,7 @@ namespace UnityEngine
             float m = magnitude;
             this = m > 1e-5f ? this / m : new Vector3();
         }
-        public void Scale(Vector3 s) { x *= s.x; y *= s.y; z *= s.z; }
+        public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
             t = Mathf.Clamp01(t);
