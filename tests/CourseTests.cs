@@ -23,7 +23,7 @@ public class CourseTests
             Assert.All(coins, c => Assert.Equal(2, c.transform.localScale.x, 3));
             GameObject coin = coins.First(c => coins.Concat(oil).Count(n => n.transform.position.x > c.transform.position.x - 5.6f && n.transform.position.x < c.transform.position.x + 0.6f) == 1);
             int worth = coin.GetComponent<Coin20>().CoinMoney;
-            game.Run("place v1 " + (coin.transform.position.x - 2.5f) + " 0.9\nframes 2");
+            game.Run("place v1 " + (coin.transform.position.x - 2.5f).ToString(System.Globalization.CultureInfo.InvariantCulture) + " 0.9\nframes 2");
             Assert.Equal(worth, Global.Score);
             Assert.True(coin == null);
             Assert.True(Camera.main.transform.Find("coinSound").GetComponent<AudioSource>().isPlaying);
