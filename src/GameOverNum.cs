@@ -63,8 +63,7 @@ public class GameOverNum : MonoBehaviour
         Coins.text = LocalizationManager.ChangeString("COINS : ", "金币 : ") + Global.Score.ToString();
         AirTime.text = LocalizationManager.ChangeString("AIR TIME : ", "飞跃时间 : ") + Drive.MoneyAll;
         Flip.text = LocalizationManager.ChangeString("FLIP : ", "空翻 : ") + AngelTime.TimeAll;
-        var list = Global.myUserData.mapList;
-        foreach (Map it in list)
+        foreach (Map it in Global.myUserData.mapList)
         {
             if (it.mapID == Global.SelectMapID)
             {

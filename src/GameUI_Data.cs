@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using UnityEngine.UI;
 
 public class GameUI_Data : MonoBehaviour {
@@ -22,7 +21,6 @@ public class GameUI_Data : MonoBehaviour {
     {
 
         // Resets the run distance each time this UI starts so goal checks begin from zero.
-        float a=Global.best;
         Global.Meters = 0;
 
     }
@@ -44,8 +42,7 @@ public class GameUI_Data : MonoBehaviour {
     /// </summary>
     public void SetBest()
     {
-        List<Map> temp = Global.myUserData.mapList;
-        foreach (Map mp in temp)
+        foreach (Map mp in Global.myUserData.mapList)
         {
             if (mp.mapID == Global.SelectMapID)
             {
@@ -81,17 +78,17 @@ public class GameUI_Data : MonoBehaviour {
                 else if (mp.mapID == 1)
                 {
                     Best_1 = mp.bestDistance;
-                    meters.text = Global.Meters.ToString("0") + LocalizationManager.ChangeString("m/", "米/") + AimNum_1.ToString("0") + LocalizationManager.ChangeString("m(Best:", "米(最远距离:") + Best_1 + LocalizationManager.ChangeString("m)", "米)"); ;
+                    meters.text = Global.Meters.ToString("0") + LocalizationManager.ChangeString("m/", "米/") + AimNum_1.ToString("0") + LocalizationManager.ChangeString("m(Best:", "米(最远距离:") + Best_1 + LocalizationManager.ChangeString("m)", "米)");
                 }
                 else if (mp.mapID == 2)
                 {
                     Best_2 = mp.bestDistance;
-                    meters.text = Global.Meters.ToString("0") + LocalizationManager.ChangeString("m/", "米/") + AimNum_1.ToString("0") + LocalizationManager.ChangeString("m(Best:", "米(最远距离:") + Best_2 + LocalizationManager.ChangeString("m)", "米)"); ;
+                    meters.text = Global.Meters.ToString("0") + LocalizationManager.ChangeString("m/", "米/") + AimNum_1.ToString("0") + LocalizationManager.ChangeString("m(Best:", "米(最远距离:") + Best_2 + LocalizationManager.ChangeString("m)", "米)");
                 }
                 else if (mp.mapID == 3)
                 {
                     Best_3 = mp.bestDistance;
-                    meters.text = Global.Meters.ToString("0") + LocalizationManager.ChangeString("m/", "米/") + AimNum_1.ToString("0") + LocalizationManager.ChangeString("m(Best:", "米(最远距离:") + Best_3 + LocalizationManager.ChangeString("m)", "米)"); ;
+                    meters.text = Global.Meters.ToString("0") + LocalizationManager.ChangeString("m/", "米/") + AimNum_1.ToString("0") + LocalizationManager.ChangeString("m(Best:", "米(最远距离:") + Best_3 + LocalizationManager.ChangeString("m)", "米)");
                 }
 
             }

@@ -224,8 +224,7 @@ public class UIManager : MonoBehaviour
 
     private void InitUI_UpgradeCar()
     {
-        List<Car> carList = Global.myUserData.carList;                                      // 汽车等级信息
-        foreach (Car item in carList)
+        foreach (Car item in Global.myUserData.carList)                                      // 汽车等级信息
         {
             if (item.carID == Global.SelectCarID)
             {
@@ -318,8 +317,7 @@ public class UIManager : MonoBehaviour
         bool isShow = AndroidSDK.IfShowFreeButton.Equals("1");
         FreeGlobalButton_up.SetActive(isShow);
         ImageNum = ImageID;
-        List<Car> carList = Global.myUserData.carList;
-        foreach (var item in carList)
+        foreach (var item in Global.myUserData.carList)
         {
             if (Global.SelectCarID == item.carID)
             {
@@ -369,8 +367,7 @@ public class UIManager : MonoBehaviour
         }
 
 
-        List<Map> mapList = Global.myUserData.mapList;
-        foreach (var item in mapList)
+        foreach (var item in Global.myUserData.mapList)
         {
             // This check sits inside the loop, so when mapList is empty, map 0 falls through to
             // the buy logic.
@@ -403,8 +400,7 @@ public class UIManager : MonoBehaviour
         else
         {
             Debug.Log("关闭地图购买");
-            List<Map> map_List = Global.myUserData.mapList;
-            foreach (Map item in map_List)
+            foreach (Map item in Global.myUserData.mapList)
             {
                 if(MapID == 0)
                 {
@@ -501,8 +497,7 @@ public class UIManager : MonoBehaviour
             return;
         }
         bool isMatch = false;
-        List<Car> carNum = Global.myUserData.carList;
-        foreach (var item in carNum)
+        foreach (var item in Global.myUserData.carList)
         {
             // Car 1 is handled inside the loop, so an empty carList skips it, and the guard that
             // follows also excludes it.
@@ -541,11 +536,10 @@ public class UIManager : MonoBehaviour
                 bool isShow1 = AndroidSDK.IfShowFreeButton.Equals("1");
                 CarBuy.gameObject.SetActive(!isShow1);
                 FreeGlobalButton_Car.SetActive(isShow1);
-                List<Car> car_List = Global.myUserData.carList;
 
                 // The same message is written once per owned car. This leaves the text unchanged
                 // when the list is empty.
-                foreach (var item in car_List)
+                foreach (var item in Global.myUserData.carList)
                 {
                     if (CarNum == 1)
                     {
@@ -751,8 +745,7 @@ public class UIManager : MonoBehaviour
         {
             return;
         }
-        List<Car> carMun = Global.myUserData.carList;
-        foreach (var item in carMun)
+        foreach (var item in Global.myUserData.carList)
         {
             if (Global.SelectCarID == item.carID)
             {
@@ -1129,7 +1122,6 @@ public class UIManager : MonoBehaviour
 
         Global.myUserData.coin -=  Mapcoin_3;  
 
-        List<Map> mapList =  Global.myUserData.mapList;
         Map map = new Map();
         map.mapID = MapNum;
         map.bestDistance = 0;
@@ -1161,7 +1153,6 @@ public class UIManager : MonoBehaviour
 
         Global.myUserData.coin -= CarCoin_3;
 
-        List<Car> car_List = Global.myUserData.carList;
         Car car = new Car();
         {
             car.carID = CarNum;
@@ -1188,8 +1179,7 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void SetBest()
     {
-        List<Map> mapDistance = Global.myUserData.mapList;
-        foreach (var item in mapDistance)
+        foreach (var item in Global.myUserData.mapList)
         {
             if (item.mapID == 0)
             {
@@ -1216,8 +1206,7 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void SetSeleCarBest()
     {
-        List<Map> mapDistance = Global.myUserData.mapList;
-        foreach (var item in mapDistance)
+        foreach (var item in Global.myUserData.mapList)
         {
             if (item.mapID != Global.SelectMapID) continue;
             if (item.mapID == 0)
@@ -1241,8 +1230,7 @@ public class UIManager : MonoBehaviour
 
     public void SetSeleCarUpdataBest()
     {
-        List<Map> mapDistance = Global.myUserData.mapList;
-        foreach (var item in mapDistance)
+        foreach (var item in Global.myUserData.mapList)
         {
             if (item.mapID != Global.SelectMapID) continue;
             if (item.mapID == 0)
@@ -1329,8 +1317,7 @@ public class UIManager : MonoBehaviour
     // 地图解锁数据库
     public void MapColourData()
     {
-        List<Map> map_List = Global.myUserData.mapList;
-        foreach (var item in map_List)
+        foreach (var item in Global.myUserData.mapList)
         {
             if (item.mapID == 0)
             {
@@ -1370,8 +1357,7 @@ public class UIManager : MonoBehaviour
     // 汽车解锁数据库
     public void CarColourData()
     {
-        List<Car> car_List = Global.myUserData.carList;
-        foreach (var item in car_List)
+        foreach (var item in Global.myUserData.carList)
         {
             if (item.carID == 2)
             {
