@@ -79,10 +79,8 @@ public class Drive : MonoBehaviour
         }
         startX = transform.position.x;
         GameDataEditor.GDEDataManager.Init("gde_data", false);
-        GameDataEditor.GDEvehiclesData vehicleManager = new GameDataEditor.GDEvehiclesData();  
-                // vehicleManager is replaced by the out argument, so the list used below is the
-                // one loaded from "gde_data".
-                GameDataEditor.DictionaryExtensions.TryGetCustom(GameDataEditor.GDEDataManager.DataDictionary, GameDataEditor.GDEItemKeys.vehicles_vehicleslist, out vehicleManager);
+        GameDataEditor.GDEvehiclesData vehicleManager;
+        GameDataEditor.DictionaryExtensions.TryGetCustom(GameDataEditor.GDEDataManager.DataDictionary, GameDataEditor.GDEItemKeys.vehicles_vehicleslist, out vehicleManager);
         // Every record whose Name matches is kept, so with duplicate names the last match in the
         // list wins. A name with no match leaves its field null and the sums below throw.
         foreach (GameDataEditor.GDEvehicleData data in vehicleManager.list)
@@ -125,8 +123,8 @@ public class Drive : MonoBehaviour
         vehicleData.BreakBackWheelTorque += up1.BreakBackWheelTorque * Upgrade1Level + up2.BreakBackWheelTorque * Upgrade2Level + up3.BreakBackWheelTorque * Upgrade3Level + up4.BreakBackWheelTorque * Upgrade4Level;
         vehicleData.BreakFrontWheelTorque += up1.BreakFrontWheelTorque * Upgrade1Level + up2.BreakFrontWheelTorque * Upgrade2Level + up3.BreakFrontWheelTorque * Upgrade3Level + up4.BreakFrontWheelTorque * Upgrade4Level;
         vehicleData.CenterOfMasOffset += up1.CenterOfMasOffset *Upgrade1Level + up2.CenterOfMasOffset * Upgrade2Level + up3.CenterOfMasOffset * Upgrade3Level + up4.CenterOfMasOffset * Upgrade4Level;
-        vehicleData.ForwardBackWheelSpeed += up1.ForwardBackWheelSpeed * Upgrade1Level + up2.ForwardBackWheelSpeed * Upgrade2Level + up3.ForwardBackWheelSpeed * Upgrade3Level + up4.ForwardBackWheelSpeed * Upgrade4Level; ;
-        vehicleData.ForwardBackWheelTorque += up1.ForwardBackWheelTorque * Upgrade1Level + up2.ForwardBackWheelTorque * Upgrade2Level + up3.ForwardBackWheelTorque * Upgrade3Level + up4.ForwardBackWheelTorque * Upgrade4Level; ;
+        vehicleData.ForwardBackWheelSpeed += up1.ForwardBackWheelSpeed * Upgrade1Level + up2.ForwardBackWheelSpeed * Upgrade2Level + up3.ForwardBackWheelSpeed * Upgrade3Level + up4.ForwardBackWheelSpeed * Upgrade4Level;
+        vehicleData.ForwardBackWheelTorque += up1.ForwardBackWheelTorque * Upgrade1Level + up2.ForwardBackWheelTorque * Upgrade2Level + up3.ForwardBackWheelTorque * Upgrade3Level + up4.ForwardBackWheelTorque * Upgrade4Level;
         vehicleData.ForwardFrontWheelSpeed += up1.ForwardFrontWheelSpeed * Upgrade1Level + up2.ForwardFrontWheelSpeed * Upgrade2Level + up3.ForwardFrontWheelSpeed * Upgrade3Level + up4.ForwardFrontWheelSpeed * Upgrade4Level;
         vehicleData.ForwardFrontWheelTorque += up1.ForwardFrontWheelTorque * Upgrade1Level + up2.ForwardFrontWheelTorque * Upgrade2Level + up3.ForwardFrontWheelTorque * Upgrade3Level + up4.ForwardFrontWheelTorque * Upgrade4Level;
         vehicleData.FrontDampingRatio += up1.FrontDampingRatio * Upgrade1Level + up2.FrontDampingRatio * Upgrade2Level + up3.FrontDampingRatio * Upgrade3Level + up4.FrontDampingRatio * Upgrade4Level;
@@ -167,14 +165,14 @@ public class Drive : MonoBehaviour
         backWheel.connectedBody.mass = vehicleData.BackWheelMass;
         // New material instances keep the front and back wheels from sharing friction and
         // bounciness.
-        PhysicsMaterial2D f = new PhysicsMaterial2D();
-        f.friction = vehicleData.FrontWheelFriction;
-        f.bounciness = vehicleData.FrontWheelBounciness;
-        frontWheel.connectedBody.GetComponent<CircleCollider2D>().sharedMaterial = f;
-        PhysicsMaterial2D b = new PhysicsMaterial2D();
-        b.friction = vehicleData.BackWheelFriction;
-        b.bounciness = vehicleData.BackWheelBounciness;
-        backWheel.connectedBody.GetComponent<CircleCollider2D>().sharedMaterial = b;
+        PhysicsMaterial2D frontMaterial = new PhysicsMaterial2D();
+        frontMaterial.friction = vehicleData.FrontWheelFriction;
+        frontMaterial.bounciness = vehicleData.FrontWheelBounciness;
+        frontWheel.connectedBody.GetComponent<CircleCollider2D>().sharedMaterial = frontMaterial;
+        PhysicsMaterial2D backMaterial = new PhysicsMaterial2D();
+        backMaterial.friction = vehicleData.BackWheelFriction;
+        backMaterial.bounciness = vehicleData.BackWheelBounciness;
+        backWheel.connectedBody.GetComponent<CircleCollider2D>().sharedMaterial = backMaterial;
         // This changes the shared ground asset itself, so every collider using LandMaterial gets
         // this car's LandFriction.
         LandMaterial.friction = vehicleData.LandFriction;
@@ -183,15 +181,15 @@ public class Drive : MonoBehaviour
     private void Update()
     {
         // Pushes along the car's local down axis. At rotation z = 0 this is (0, -DownForce).
-        Vector2 v1 = new Vector2((float)Math.Sin(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.DownForce, -(float)Math.Cos(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.DownForce);
+        Vector2 downForce = new Vector2((float)Math.Sin(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.DownForce, -(float)Math.Cos(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.DownForce);
         // Each force is scaled by this frame's share of a physics step, so the push per second does
         // not depend on the frame rate.
-        GetComponent<Rigidbody2D>().AddForce(v1 * (Time.deltaTime / Time.fixedDeltaTime));
+        GetComponent<Rigidbody2D>().AddForce(downForce * (Time.deltaTime / Time.fixedDeltaTime));
         // Pushes along the car's local right axis. At z = 0 this is (ForwardPower, 0).
-        Vector2 v = new Vector2((float)Math.Cos(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.ForwardPower, (float)Math.Sin(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.ForwardPower);
-        GetComponent<Rigidbody2D>().AddForce(v * (Time.deltaTime / Time.fixedDeltaTime));
-        Vector2 vb = new Vector2( (float)Math.Sin(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.backPower,(float)Math.Cos(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.backPower);
-        GetComponent<Rigidbody2D>().AddForce(vb * (Time.deltaTime / Time.fixedDeltaTime));
+        Vector2 forwardForce = new Vector2((float)Math.Cos(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.ForwardPower, (float)Math.Sin(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.ForwardPower);
+        GetComponent<Rigidbody2D>().AddForce(forwardForce * (Time.deltaTime / Time.fixedDeltaTime));
+        Vector2 backForce = new Vector2( (float)Math.Sin(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.backPower,(float)Math.Cos(Mathf.Deg2Rad * transform.eulerAngles.z) * vehicleData.backPower);
+        GetComponent<Rigidbody2D>().AddForce(backForce * (Time.deltaTime / Time.fixedDeltaTime));
         // The forces above still act in the "UI" scene. Distance, fuel and fall checks only run in
         // play.
         if (Application.loadedLevelName == "UI") return;
@@ -227,8 +225,8 @@ public class Drive : MonoBehaviour
     void ProcessControl()
     {
         #region Check the status of the car
-        // Status 0 means no input: motors off so the wheels roll freely, and both sounds stop.
-        if (Global.CarStatus == 0)
+        // Status None means no input: motors off so the wheels roll freely, and both sounds stop.
+        if (Global.CarStatus == CarStatusEnum.None)
         {
             frontWheel.useMotor = false;
             backWheel.useMotor = false;
@@ -247,7 +245,7 @@ public class Drive : MonoBehaviour
             }
             else
             {
-                Break();
+                Brake();
             }
 
         } 
@@ -261,7 +259,7 @@ public class Drive : MonoBehaviour
             }
             else
             {
-                Break();
+                Brake();
             }
             
         }
@@ -399,7 +397,7 @@ public class Drive : MonoBehaviour
     /// <summary>
     /// Motor speed 0 with a brake torque holds the wheels against rolling.
     /// </summary>
-    void Break()
+    void Brake()
     {
         JointMotor2D motor;
         motor = new JointMotor2D();
