@@ -54,7 +54,7 @@ public class PickupManager : MonoBehaviour {
             // nScore is a field and is never reset, so a second set continues from the last total
             // instead of starting over.
             nScore += 100;
-            nRand = (int)nScore / 25;
+            nRand = nScore / 25;
             if (nRand <= 10)
             {
                 // For i = 0, nScore is 100 and nRand is 4. Random.Range(1, 7) on ints gives 1 to
@@ -78,11 +78,11 @@ public class PickupManager : MonoBehaviour {
                 nRandResult = Random.Range(nRand - 100, nRand + 100);
             }
             nScoreResult = nRandResult * 25;
-            nScore1000 = (int)nScoreResult / 1000;
+            nScore1000 = nScoreResult / 1000;
             nScoreResult = nScoreResult % 1000;
-            nScore200 = (int)nScoreResult / 200;
+            nScore200 = nScoreResult / 200;
             nScoreResult = nScoreResult % 200;
-            nScore25 = (int)nScoreResult / 25;
+            nScore25 = nScoreResult / 25;
 			// A ray is cast down from y = 100 onto layer 30 every 50 units. Oil appears on every
 			// third segment, and only where ground is hit.
 			RaycastHit2D hit=Physics2D.Raycast(new Vector2(50*i+50,100),new Vector2(0,-1),500,1<<30);
