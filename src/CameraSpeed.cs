@@ -4,18 +4,18 @@ public class CameraSpeed : MonoBehaviour
 {
     public Drive drive;
     float delTime;
-    Vector3 oldpostion;
+    Vector3 oldPosition;
     float newZ;
-    float OldSpeed;
+    float OldZ;
     float SpeedNow;
     float SpeedAll;
     const float SpeedAdd = 0.05f;
     float SpeedPlus = 0.01f;
     void Start()
     {
-        oldpostion = Camera.main.transform.position;
-        newZ = Mathf.Abs(oldpostion.z);
-        OldSpeed = oldpostion.z;
+        oldPosition = Camera.main.transform.position;
+        newZ = Mathf.Abs(oldPosition.z);
+        OldZ = oldPosition.z;
     }
 
     void Update()
@@ -35,7 +35,7 @@ public class CameraSpeed : MonoBehaviour
             }
             else
             {
-                SpeedPlus = -0.05f;
+                SpeedPlus = -SpeedAdd;
             }
         }
         // This steps once per frame, not per second, so the zoom rate follows the frame rate.
@@ -46,7 +46,7 @@ public class CameraSpeed : MonoBehaviour
         }
         // The distance is the starting |z| plus the accumulated zoom, capped at 20. For example, a
         // start of -10 with SpeedAll 3 puts the camera at z -13.
-        newZ = SpeedAll + Mathf.Abs(OldSpeed);
+        newZ = SpeedAll + Mathf.Abs(OldZ);
         // This is read after the comparison, so the next frame compares against this frame's
         // speed.
         SpeedNow = Mathf.Abs(drive.rigid.velocity.x);

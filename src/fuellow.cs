@@ -12,30 +12,30 @@ public class fuellow : MonoBehaviour
     public GameObject Oillow;
 
     int ImageShow;
-    float AlphaNow = 1.0f;
+    float AlphaNow = AlphaStart;
     int ImagePlus;
 
     // Use this for initialization
     void Start()
     {
-        Image l_stolenImageComponent = this.GetComponent<Image>();
+        Image image = this.GetComponent<Image>();
         // Hidden at start by setting alpha to 0, keeping the image's own colour.
-        l_stolenImageComponent.color = new Color(l_stolenImageComponent.color.r, l_stolenImageComponent.color.g, l_stolenImageComponent.color.b, 0);
+        image.color = new Color(image.color.r, image.color.g, image.color.b, 0);
     }
 
     // Update is called once per frame
     void Update()
     {
-        Image l_stolenImageComponent = this.GetComponent<Image>();
+        Image image = this.GetComponent<Image>();
         if (Global.Oil < 0.2 && ImageShow == 0)
         {
-            l_stolenImageComponent.color = new Color(l_stolenImageComponent.color.r, l_stolenImageComponent.color.g, l_stolenImageComponent.color.b, 1);
+            image.color = new Color(image.color.r, image.color.g, image.color.b, 1);
             ImageShow = 1;
         }
         if (Global.Oil > 0.9 && ImageShow == 1)
         {
-            l_stolenImageComponent.color = new Color(l_stolenImageComponent.color.r, l_stolenImageComponent.color.g, l_stolenImageComponent.color.b, 0);
-            AlphaNow = 1.0f;
+            image.color = new Color(image.color.r, image.color.g, image.color.b, 0);
+            AlphaNow = AlphaStart;
             ImageShow = 0;
         }
         if (ImageShow == 1)
@@ -45,7 +45,7 @@ public class fuellow : MonoBehaviour
             if (AlphaNow > 0.05 && ImagePlus == 0)
             {
                 AlphaNow -= AlphaSpeed;
-                l_stolenImageComponent.color = new Color(l_stolenImageComponent.color.r, l_stolenImageComponent.color.g, l_stolenImageComponent.color.b, AlphaNow);
+                image.color = new Color(image.color.r, image.color.g, image.color.b, AlphaNow);
             }
             else if (AlphaNow <= 0.05)
             {
@@ -54,7 +54,7 @@ public class fuellow : MonoBehaviour
             if (AlphaNow < 1.0f && ImagePlus == 1)
             {
                 AlphaNow += AlphaSpeed;
-                l_stolenImageComponent.color = new Color(l_stolenImageComponent.color.r, l_stolenImageComponent.color.g, l_stolenImageComponent.color.b, AlphaNow);
+                image.color = new Color(image.color.r, image.color.g, image.color.b, AlphaNow);
             }
             else if (AlphaNow >= 1.0f)
             {
