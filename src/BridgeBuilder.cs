@@ -12,7 +12,7 @@ public class BridgeBuilder : MonoBehaviour{
 		Vector3 BridgeSize = (Pos1 - Pos0) / Step;
 		float Distance = BridgeSize.magnitude;
 
-		BridgeNode LastStepBrige = null;
+		BridgeNode LastStepBridge = null;
 
 		for (int i = 0; i < Step; i++)
 		{
@@ -25,35 +25,35 @@ public class BridgeBuilder : MonoBehaviour{
 			// Each plank is one segment plus StepDistance long, for example 2 + 0.5 = 2.5, so
 			// neighbours overlap the joint gap.
 			step.transform.localScale = new Vector3(Distance+StepDistance, 0.4f, 10f);
-			BridgeNode stepEffector = step.GetComponent<BridgeNode>();
+			BridgeNode stepNode = step.GetComponent<BridgeNode>();
 
-			if (LastStepBrige != null)
+			if (LastStepBridge != null)
 			{
-				LastStepBrige.rightJoint.connectedBody = step.GetComponent<Rigidbody2D>();
-				stepEffector.leftJoint.connectedBody = LastStepBrige.GetComponent<Rigidbody2D>();
+				LastStepBridge.rightJoint.connectedBody = step.GetComponent<Rigidbody2D>();
+				stepNode.leftJoint.connectedBody = LastStepBridge.GetComponent<Rigidbody2D>();
 
 				// Anchors of ±0.5 are local, so they land on the plank's ends after the x scaling.
-				stepEffector.leftJoint.anchor = new Vector2(-0.5f, 0);
-				stepEffector.leftJoint.connectedAnchor = new Vector2(0.5f, 0);
-				stepEffector.leftJoint.distance = StepDistance;
+				stepNode.leftJoint.anchor = new Vector2(-0.5f, 0);
+				stepNode.leftJoint.connectedAnchor = new Vector2(0.5f, 0);
+				stepNode.leftJoint.distance = StepDistance;
 
-				LastStepBrige.rightJoint.anchor = new Vector2(0.5f, 0);
-				LastStepBrige.rightJoint.connectedAnchor = new Vector2(-0.5f, 0);
-				LastStepBrige.rightJoint.distance = StepDistance;
+				LastStepBridge.rightJoint.anchor = new Vector2(0.5f, 0);
+				LastStepBridge.rightJoint.connectedAnchor = new Vector2(-0.5f, 0);
+				LastStepBridge.rightJoint.distance = StepDistance;
 
 				if (i == Step - 1)
 				{
-					stepEffector.rightJoint.connectedAnchor = NextPos;
+					stepNode.rightJoint.connectedAnchor = NextPos;
 				}
 			}
 			else
 			{
 				// With no connected body the anchor is a world point, which pins the first plank
 				// at the start. The last plank is pinned to NextPos the same way.
-				stepEffector.leftJoint.connectedAnchor = PrePos;
-				stepEffector.leftJoint.distance = StepDistance;
+				stepNode.leftJoint.connectedAnchor = PrePos;
+				stepNode.leftJoint.distance = StepDistance;
 			}
-			LastStepBrige = stepEffector;
+			LastStepBridge = stepNode;
 		}
 	}
 

@@ -18,10 +18,10 @@ public class InApp : MonoBehaviour {
 
     void Start()
     {
-        LoadUIDate();
+        LoadUIData();
         Init_GoogleMarket();
     }
-    void LoadUIDate() {
+    void LoadUIData() {
           // Each of CoinList and PriceList can have at most six children. More than that would
           // index past the end of the arrays.
           for (int i = 0; i < CoinList.transform.childCount; i++)
