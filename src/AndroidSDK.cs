@@ -212,7 +212,7 @@ public class AndroidSDK : MonoBehaviour
         else
         {
             // A missing key reads as not timing. A stored 1 reads as timing.
-            if_timing = PlayerPrefs.HasKey("if_timing") ? PlayerPrefs.GetInt("if_timing") == 1 ? true : false : false;
+            if_timing = PlayerPrefs.HasKey("if_timing") && PlayerPrefs.GetInt("if_timing") == 1;
             timing = GetTiming();
             // This resets the session start so the next pause measures only the time in the
             // foreground.
@@ -488,7 +488,7 @@ public class AndroidSDK : MonoBehaviour
             {
                 onVideoAdCallBack = videoAdByCallBack;
             }
-            if (VIDEO.Equals("1") && VIDEO.Equals("1"))
+            if (VIDEO.Equals("1"))
             {
                 if (videoLoadAd)
                 {
@@ -683,12 +683,8 @@ public class AndroidSDK : MonoBehaviour
 
     int TDOA(DateTime starttime, DateTime endtime, _time time)
     {
-        DateTime timeStampStart = starttime;
-        DateTime timeStampEnd = endtime;
-        TimeSpan start2 = new TimeSpan(timeStampStart.Ticks);
-        TimeSpan end2 = new TimeSpan(timeStampEnd.Ticks);
         // Duration() makes the difference non-negative, so the argument order does not matter.
-        TimeSpan diffTime = start2.Subtract(end2).Duration();//参与计算的值
+        TimeSpan diffTime = (starttime - endtime).Duration();//参与计算的值
         switch (time)
         {
             case _time.days:
@@ -718,7 +714,7 @@ public class AndroidSDK : MonoBehaviour
             int time = TDOA(Convert.ToDateTime(FirstStartTime), DateTime.Now, _time.minutes);//获取应用首次安装到当前时间非分钟
             int parm;
             int sett = int.TryParse(TIME_INTERVAL, out parm) ? parm : 30;
-            int ct = int.TryParse(RateNumber, out parm) ? parm : 3; ;
+            int ct = int.TryParse(RateNumber, out parm) ? parm : 3;
             // A rate prompt needs three things: never rated, fewer than RateNumber prompts in this
             // process (rateCountOnDay is not persisted), and time of at least TIME_INTERVAL. A
             // value that will not parse falls back to 30 minutes and 3 prompts.
@@ -1156,22 +1152,20 @@ public class AndroidSDK : MonoBehaviour
     public bool JudgeTimeRange()
     {
         int hour = System.DateTime.Now.Hour; //获取系统时间
-        string time = TIME_RANGE;
-
         try
         {
-            string[] times = time.Split('|');
+            string[] times = TIME_RANGE.Split('|');
             for (int i = 0; i < times.Length; i++)
             {
-                string[] starts = times[i].Split('-');
-                int starTime = int.Parse(starts[0]);
-                int endTime = int.Parse(starts[1]);
+                string[] range = times[i].Split('-');
+                int startTime = int.Parse(range[0]);
+                int endTime = int.Parse(range[1]);
 
                 // Each "a-b" range is inclusive at both ends and compared against the whole hour,
                 // so "0-24" matches every hour (0..23), and "10-12" matches from 10:00 until
                 // 12:59. Ranges are separated by '|'; the first match wins. Any malformed piece
                 // makes the whole check return false.
-                if ((hour - starTime) >= 0 && (hour - endTime) <= 0)
+                if ((hour - startTime) >= 0 && (hour - endTime) <= 0)
                 {
                     return true;
                 }
@@ -1226,8 +1220,8 @@ public class AndroidSDK : MonoBehaviour
     {
 
 
-        float isRandom = random;
-        float isSelect = adShowProbability;
+        float ranValue = random;
+        float selValue = adShowProbability;
         if (ret != null) 
         {
             // Any ret other than "0" pushes the probability to the Java side, using ran/sel when
@@ -1237,24 +1231,24 @@ public class AndroidSDK : MonoBehaviour
             {
                 if(sel != null)
                 {
-                    isSelect = float.Parse(sel);
+                    selValue = float.Parse(sel);
                 }
                 if (ran != null)
                 {
-                    isRandom = float.Parse(ran);
+                    ranValue = float.Parse(ran);
                 }
-                AndroidStudioSetRandom(isRandom);
+                AndroidStudioSetRandom(ranValue);
             }
             // Range(1, 100) on ints yields 1..99, so the roll is 0.01..0.99. The ad shows only
-            // when the roll is at least isSelect. A higher isSelect therefore means fewer ads: 0.2
+            // when the roll is at least selValue. A higher selValue therefore means fewer ads: 0.2
             // shows about 80% of the time, and 1.0 or more never shows.
-            if (UnityEngine.Random.Range(1, 100) * 0.01 >= isSelect)
+            if (UnityEngine.Random.Range(1, 100) * 0.01 >= selValue)
             {
                 CAll_ShowInterstitialAd(initeAd);
             }
         }
         else { 
-            AndroidStudioSetRandom(isRandom);
+            AndroidStudioSetRandom(ranValue);
             CAll_ShowInterstitialAd(initeAd);
         }
         
@@ -1263,11 +1257,11 @@ public class AndroidSDK : MonoBehaviour
     /// <summary>
     /// 设置安卓概率
     /// </summary>
-    public void AndroidStudioSetRandom(float str)
+    public void AndroidStudioSetRandom(float probability)
     {
         AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        jo.Call("setRandom", new object[] { str });
+        jo.Call("setRandom", new object[] { probability });
     }
     bool banner_succ = false;
     public void BannerSuccessShow(string str)
@@ -1322,20 +1316,20 @@ public class AndroidSDK : MonoBehaviour
     /// <returns></returns>
     public bool InterstitialIfShow()
     {
-        int v1;
-        int ints = int.TryParse(InterstitialNumber, out v1) ? v1 : -1;
-        if (ints < 0)
+        int parsed;
+        int interval = int.TryParse(InterstitialNumber, out parsed) ? parsed : -1;
+        if (interval < 0)
         {
             return false;
         }
-        if (ints == 0)
+        if (interval == 0)
         {
             return true;
         }
-        // With N = ints, an interstitial shows on every (N+1)th session counter value. For
+        // With N = interval, an interstitial shows on every (N+1)th session counter value. For
         // example, N = 2 shows when TheGameSession is 0, 3, 6 and so on. A negative value or text
         // that will not parse means never, and 0 means always.
-        if (TheGameSession % (ints + 1) == 0)
+        if (TheGameSession % (interval + 1) == 0)
         {
             return true;
         }
