@@ -100,10 +100,10 @@ public class ZYTools : MonoBehaviour
     #region 复查状态接口
 
     public delegate void CheckSecondReviewStatusCallback(bool isReviewStatus);
-    private CheckSecondReviewStatusCallback ls;
+    private CheckSecondReviewStatusCallback reviewStatusCallback;
 
     /// <summary>
-    /// Hand-written accessors that update ls without taking a lock.
+    /// Hand-written accessors that update reviewStatusCallback without taking a lock.
     /// </summary>
     private event CheckSecondReviewStatusCallback kCheckSecondReviewStatusCallback
     {
@@ -111,47 +111,47 @@ public class ZYTools : MonoBehaviour
         add
         {
 
-            CheckSecondReviewStatusCallback temp = ls;
+            CheckSecondReviewStatusCallback current = reviewStatusCallback;
 
-            CheckSecondReviewStatusCallback techsolutionData;
+            CheckSecondReviewStatusCallback snapshot;
 
             do
             {
 
-                // Snapshot of the current list. If another thread changed ls meanwhile, the loop
-                // retries with the newer value.
-                techsolutionData = temp;
+                // Snapshot of the current list. If another thread changed reviewStatusCallback
+                // meanwhile, the loop retries with the newer value.
+                snapshot = current;
 
                 // Combine returns a new delegate and never mutates the stored one.
-                CheckSecondReviewStatusCallback handler = (CheckSecondReviewStatusCallback)System.Delegate.Combine(techsolutionData, value);
+                CheckSecondReviewStatusCallback handler = (CheckSecondReviewStatusCallback)System.Delegate.Combine(snapshot, value);
 
-                // Stores only if ls still equals the snapshot. The loop's object casts compare
-                // references, not invocation lists.
-                temp = System.Threading.Interlocked.CompareExchange(ref ls, handler, techsolutionData);
+                // Stores only if reviewStatusCallback still equals the snapshot. The loop's object
+                // casts compare references, not invocation lists.
+                current = System.Threading.Interlocked.CompareExchange(ref reviewStatusCallback, handler, snapshot);
 
-            } while ((object)temp != (object)techsolutionData);
+            } while ((object)current != (object)snapshot);
 
         }
 
         remove
         {
 
-            CheckSecondReviewStatusCallback temp = ls;
+            CheckSecondReviewStatusCallback current = reviewStatusCallback;
 
-            CheckSecondReviewStatusCallback techsolutionData;
+            CheckSecondReviewStatusCallback snapshot;
 
             do
             {
 
-                techsolutionData = temp;
+                snapshot = current;
 
                 // Remove drops the last matching entry. An unregistered value leaves the list
                 // unchanged, and removing the final handler leaves null.
-                CheckSecondReviewStatusCallback handler = (CheckSecondReviewStatusCallback)System.Delegate.Remove(techsolutionData, value);
+                CheckSecondReviewStatusCallback handler = (CheckSecondReviewStatusCallback)System.Delegate.Remove(snapshot, value);
 
-                temp = System.Threading.Interlocked.CompareExchange(ref ls, handler, techsolutionData);
+                current = System.Threading.Interlocked.CompareExchange(ref reviewStatusCallback, handler, snapshot);
 
-            } while ((object)temp != (object)techsolutionData);
+            } while ((object)current != (object)snapshot);
 
         }
 
@@ -162,9 +162,9 @@ public class ZYTools : MonoBehaviour
         // bool.Parse accepts only "True" or "False", ignoring case and surrounding whitespace.
         // Anything else throws FormatException, and null throws ArgumentNullException.
         bool isReviewStatus = bool.Parse(isReviewStatusStr);
-        if (null != ls)
+        if (null != reviewStatusCallback)
         {
-            ls(isReviewStatus);
+            reviewStatusCallback(isReviewStatus);
         }
     }
 
@@ -174,7 +174,7 @@ public class ZYTools : MonoBehaviour
     public void CheckSecondReviewStatus(CheckSecondReviewStatusCallback callback)
     {
         // Both paths answer false synchronously and ignore a null callback. The callback is never
-        // added to ls.
+        // added to reviewStatusCallback.
         if (Application.isEditor)
         {
             if (callback != null)
