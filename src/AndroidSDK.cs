@@ -713,12 +713,12 @@ public class AndroidSDK : MonoBehaviour
             // never returns -1 for the minutes case.
             int time = TDOA(Convert.ToDateTime(FirstStartTime), DateTime.Now, _time.minutes);//获取应用首次安装到当前时间非分钟
             int parm;
-            int sett = int.TryParse(TIME_INTERVAL, out parm) ? parm : 30;
-            int ct = int.TryParse(RateNumber, out parm) ? parm : 3;
+            int interval = int.TryParse(TIME_INTERVAL, out parm) ? parm : 30;
+            int maxCount = int.TryParse(RateNumber, out parm) ? parm : 3;
             // A rate prompt needs three things: never rated, fewer than RateNumber prompts in this
             // process (rateCountOnDay is not persisted), and time of at least TIME_INTERVAL. A
             // value that will not parse falls back to 30 minutes and 3 prompts.
-            if (time != -1 && rateCountOnDay < ct && time >= sett)
+            if (time != -1 && rateCountOnDay < maxCount && time >= interval)
             {
                 rateCountOnDay++;
                 return true;
